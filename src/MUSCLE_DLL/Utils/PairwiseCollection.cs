@@ -99,7 +99,7 @@ namespace Utils
 									{
 											 if (!IsValid)
 											 {
-														if (index1 == 0 && index2 == 0)
+														if (index1 == 0 && index2 == -1)
 																   throw new InvalidOperationException("MoveNext must be called after instantiating Enumerator or calling Reset()");
 														else
 																   throw new InvalidOperationException("Current value is undefined if MoveNext() returned false;");
